@@ -58,10 +58,6 @@ namespace Mivolin.Integ
 					ImplementedBy(typeof(CompletionRequestManager)));
 			
 			windsorContainer.Register(
-				Castle.MicroKernel.Registration.Component.For(typeof(ICompletionRequestManager)).
-					ImplementedBy(typeof(CompletionRequestManager)));
-			
-			windsorContainer.Register(
 				Castle.MicroKernel.Registration.Component.For(typeof(ITransactionPrinter)).
 					ImplementedBy(typeof(TransactionPrinter)));
 			
@@ -99,10 +95,10 @@ namespace Mivolin.Integ
 
 			// Presenters are transient, so each resolve creates a new one. They are registered by
 			// name.
-			windsorContainer.AddComponentLifeStyle("MainPresenter", typeof(Presenters.MainPresenter), LifestyleType.Transient);
-			windsorContainer.AddComponentLifeStyle("ReportingPresenter", typeof(Presenters.ReportingPresenter), LifestyleType.Transient);
-			windsorContainer.AddComponentLifeStyle("SettlementPresenter", typeof(Presenters.SettlementPresenter), LifestyleType.Transient);
-			windsorContainer.AddComponentLifeStyle("CompletionPresenter", typeof(Presenters.CompletionPresenter), LifestyleType.Transient);
+			windsorContainer.Register(Castle.MicroKernel.Registration.Component.For(typeof(Presenters.MainPresenter)).Named("MainPresenter").LifestyleTransient());
+			windsorContainer.Register(Castle.MicroKernel.Registration.Component.For(typeof(Presenters.ReportingPresenter)).Named("ReportingPresenter").LifestyleTransient());
+			windsorContainer.Register(Castle.MicroKernel.Registration.Component.For(typeof(Presenters.SettlementPresenter)).Named("SettlementPresenter").LifestyleTransient());
+			windsorContainer.Register(Castle.MicroKernel.Registration.Component.For(typeof(Presenters.CompletionPresenter)).Named("CompletionPresenter").LifestyleTransient());
 
 			return windsorContainer;
 		}

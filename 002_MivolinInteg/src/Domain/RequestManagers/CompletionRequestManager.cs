@@ -1,14 +1,10 @@
 using System;
 using System.Windows.Forms;
 
-using Mivolin.Common.UI.Drawing;
-using Mivolin.Common.UI.Forms;
 using Mivolin.Integ.Domain.RequestManagers;
 using Mivolin.Integ.Domain.RequestManagers.Responses;
 using Mivolin.Integ.Domain.Utilities;
-using Mivolin.Common.Controller;
 using Mivolin.Common.Utility;
-using Mivolin.Integ.Domain.Models;
 using log4net;
 
 namespace Mivolin.Integ.Domain.RequestManagers
@@ -78,7 +74,7 @@ namespace Mivolin.Integ.Domain.RequestManagers
 
             try
             {
-                if (completionRequest.HTTPRequestType == Common.Utility.HTTP.POST)
+                if (completionRequest.HTTPRequestType == Mivolin.Common.Utility.HTTP.POST)
                 {
                     // The parameter name is built from the lower-cased short description followed
                     // by "Amount". For example, a description of "Tip" with amount 500 gives

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Net;
 
-using Mivolin.Common.UI.Forms;
 using Mivolin.Integ.Domain.RequestManagers;
 using Mivolin.Common.Utility;
 using Mivolin.Integ.Domain.Utilities;

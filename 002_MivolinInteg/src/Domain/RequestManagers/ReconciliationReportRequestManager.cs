@@ -1,8 +1,5 @@
 using System;
 
-using Mivolin.Common.UI.Drawing;
-using Mivolin.Common.UI.Forms;
-using Mivolin.Common.Controller;
 using Mivolin.Common.Utility;
 using Mivolin.Integ.Domain.Utilities;
 using Mivolin.Integ.Domain.RequestManagers.Responses;

@@ -1,7 +1,5 @@
 using System.Net;
 
-using Mivolin.Common.UI.Forms;
-using Mivolin.Common.Controller;
 using Mivolin.Common.Utility;
 using Mivolin.Integ.Domain.Utilities;
 using Mivolin.Integ.Domain.RequestManagers.Responses;

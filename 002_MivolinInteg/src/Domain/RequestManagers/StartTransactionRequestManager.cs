@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Net;
 using System.Windows.Forms;
 
-using Mivolin.Common.UI.Forms;
 using Mivolin.Integ.Domain.Utilities;
 using Mivolin.Integ.Domain.RequestManagers.Requests;
 using Mivolin.Integ.Domain.RequestManagers.Responses;

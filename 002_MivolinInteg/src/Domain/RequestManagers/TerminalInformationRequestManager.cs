@@ -1,12 +1,10 @@
 using System.Collections.Generic;
 using System.Net;
 
-using Mivolin.Common.UI.Forms;
 using Mivolin.Integ.Domain.RequestManagers;
 using Mivolin.Common.Utility;
 using Mivolin.Integ.Domain.Utilities;
 using Mivolin.Integ.Domain.RequestManagers.Responses;
-using Mivolin.Integ.Domain.Models;
 
 namespace Mivolin.Integ.Domain.RequestManagers
 {

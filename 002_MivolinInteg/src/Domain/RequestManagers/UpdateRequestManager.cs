@@ -1,11 +1,8 @@
 using System.Collections.Generic;
 using System.Net;
 
-using Mivolin.Common.UI.Forms;
-using Mivolin.Common.Controller;
 using Mivolin.Integ.Domain.Utilities;
 using Mivolin.Common.Utility;
-using Mivolin.Integ.Domain.Models;
 using Mivolin.Integ.Domain.RequestManagers.Responses;
 
 namespace Mivolin.Integ.Domain.RequestManagers

@@ -85,9 +85,9 @@ namespace Mivolin.Integ.Domain.Utilities
             if(!string.IsNullOrEmpty(_config.MerchantID) && !string.IsNullOrEmpty(_config.TerminalID))
                 zippedFileName = string.Format("{0}-{1}-{2:dd-MM-yyyy_hh-mm-ss}.zip", _config.MerchantID, _config.TerminalID, DateTime.Now);
             else
-                zippedFileName = string.Format("{0}-{1:dd-MM-yyyy_hh-mm-ss}.zip", Common.Utility.CompactFramework.Hacks.Env.DefaultPOSName, DateTime.Now);
+                zippedFileName = string.Format("{0}-{1:dd-MM-yyyy_hh-mm-ss}.zip", Mivolin.Common.Utility.CompactFramework.Hacks.Env.DefaultPOSName, DateTime.Now);
 
-            string zippedFileDir = di.FullName + Common.IO.Dir.Sep + zippedFileName;
+            string zippedFileDir = di.FullName + Mivolin.Common.IO.Dir.Sep + zippedFileName;
 
             // The pattern "TTALog.txt*" also matches rolled log files such as TTALog.txt.1. The
             // zip is written into the same directory as the logs.

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Mivolin.Common.Utility.CompactFramework;
+using Hacks = Mivolin.Common.Utility.CompactFramework.Hacks;
 
 namespace Mivolin.Common.Utility
 {

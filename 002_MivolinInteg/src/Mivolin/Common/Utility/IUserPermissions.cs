@@ -1,0 +1,7 @@
+namespace Mivolin.Common.Utility
+{
+	public interface IUserPermissions
+	{
+		bool IsAdministrator { get; }
+	}
+}
