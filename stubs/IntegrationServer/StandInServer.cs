@@ -22,6 +22,7 @@ namespace IntegrationServerStandIn
 
         private readonly object _lock = new object();
         private readonly HttpListener _listener = new HttpListener();
+        private readonly HttpListener _uploadListener = new HttpListener();
         private readonly int _pollDelay;
         private readonly Dictionary<string, string> _keys = new Dictionary<string, string>();
         private readonly Dictionary<string, string> _posNames = new Dictionary<string, string>();
@@ -37,8 +38,7 @@ namespace IntegrationServerStandIn
         {
             _pollDelay = pollDelay;
             _listener.Prefixes.Add(string.Format("http://localhost:{0}/", port));
-            if (port != 80)
-                _listener.Prefixes.Add("http://localhost:80/mivolin/");
+            _uploadListener.Prefixes.Add("http://localhost:80/mivolin/");
         }
 
         /// <summary>Log files uploaded, by file name.</summary>
@@ -47,23 +47,34 @@ namespace IntegrationServerStandIn
             get { lock (_lock) return new Dictionary<string, byte[]>(_uploads); }
         }
 
+        /// <summary>
+        /// Uploads go to port 80 (where the library sends them) unless the port is the server's
+        /// own or another listener has it.
+        /// </summary>
         public void Start()
         {
             _listener.Start();
-            new Thread(Listen) { IsBackground = true }.Start();
+            new Thread(() => Listen(_listener)) { IsBackground = true }.Start();
+            if (_listener.Prefixes.Contains("http://localhost:80/"))
+                return;
+            try { _uploadListener.Start(); }
+            catch (HttpListenerException) { return; }
+            new Thread(() => Listen(_uploadListener)) { IsBackground = true }.Start();
         }
 
         public void Stop()
         {
             _listener.Close();
+            if (_uploadListener.IsListening)
+                _uploadListener.Close();
         }
 
-        private void Listen()
+        private void Listen(HttpListener listener)
         {
-            while (_listener.IsListening)
+            while (listener.IsListening)
             {
                 HttpListenerContext context;
-                try { context = _listener.GetContext(); }
+                try { context = listener.GetContext(); }
                 catch (Exception) { return; }
                 ThreadPool.QueueUserWorkItem(state => Serve(context));
             }

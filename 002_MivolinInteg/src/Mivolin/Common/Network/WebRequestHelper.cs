@@ -96,20 +96,20 @@ namespace Mivolin.Common.Network
         /// </summary>
         private static IHttpResponse Receive(HttpWebRequest request, bool onlyOK)
         {
+            IHttpResponse received;
             try
             {
                 using (var response = (HttpWebResponse)request.GetResponse())
                 using (var reader = new StreamReader(response.GetResponseStream()))
-                {
-                    if (onlyOK && response.StatusCode != HttpStatusCode.OK)
-                        throw new WebRequestException(response.StatusCode);
-                    return new HttpResponse(response.StatusCode, reader.ReadToEnd());
-                }
+                    received = new HttpResponse(response.StatusCode, reader.ReadToEnd());
             }
             catch (WebException e)
             {
                 throw new WebRequestException(e);
             }
+            if (onlyOK && received.StatusCode != HttpStatusCode.OK)
+                throw new WebRequestException(received.StatusCode);
+            return received;
         }
 
         private class HttpResponse : IHttpResponse
