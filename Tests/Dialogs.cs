@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Threading;
@@ -14,28 +15,64 @@ namespace Tests
     /// </summary>
     static class Dialogs
     {
+        private static readonly Form Host = StartHost();
+
+        /// <summary>
+        /// One long-lived UI thread, as a POS has: under Mono every WinForms thread posts its
+        /// worker completions to the first UI thread, so that thread must outlive the dialogs.
+        /// </summary>
+        private static Form StartHost()
+        {
+            Form host = null;
+            var ready = new ManualResetEvent(false);
+            var thread = new Thread(() =>
+            {
+                host = new Form { ShowInTaskbar = false, Opacity = 0 };
+                host.Load += (sender, e) => ready.Set();
+                Application.Run(host);
+            }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            ready.WaitOne();
+            return host;
+        }
+
+        /// <summary>
+        /// Runs the call on the UI thread as a POS would; onDialog acts on the dialog it shows.
+        /// </summary>
         public static T Run<T>(Func<T> call, Action<Form> onDialog)
         {
             T result = default(T);
             Exception failure = null;
-            var thread = new Thread(() =>
+            var done = new ManualResetEvent(false);
+            Host.BeginInvoke(new Action(() =>
             {
                 try { result = call(); }
                 catch (Exception e) { failure = e; }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
+                done.Set();
+            }));
             onDialog(WaitForDialog());
-            Assert.True(thread.Join(30000), "the call did not return after its dialog");
+            Assert.True(done.WaitOne(30000), "the call did not return after its dialog");
             if (failure != null)
                 throw failure;
             return result;
         }
 
+        public static T OnUIThread<T>(Func<T> call)
+        {
+            return (T)Host.Invoke(call);
+        }
+
+        private static readonly HashSet<Form> Seen = new HashSet<Form>();
+
+        /// <summary>
+        /// The next dialog shown; closed dialogs stay among the open forms under Mono.
+        /// </summary>
         public static Form WaitForDialog()
         {
             Form form = null;
-            WaitUntil(() => (form = Application.OpenForms.OfType<TerminalAdapterMainForm>().FirstOrDefault(f => f.IsHandleCreated)) != null);
+            WaitUntil(() => (form = Application.OpenForms.OfType<TerminalAdapterMainForm>().FirstOrDefault(f => f.IsHandleCreated && !Seen.Contains(f))) != null);
+            Seen.Add(form);
             return form;
         }
 

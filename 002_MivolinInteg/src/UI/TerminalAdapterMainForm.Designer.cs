@@ -121,7 +121,7 @@ namespace Mivolin.Integ.UI
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(384, 345);
+            this.ClientSize = new System.Drawing.Size(384, 352);
             this.ControlBox = false;
             this.Controls.Add(this._btnCancel);
             this.Controls.Add(this._txtPreviousMessages);

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Specialized;
 using System.IO;
 using System.Net;
@@ -60,24 +61,27 @@ namespace Mivolin.Common.Network
         public IHttpResponse PutFileWebRequest(string uri, FileInfo filename)
         {
             HttpWebRequest request = Create(uri, "PUT", null, TIMEOUT);
-            using (Stream body = request.GetRequestStream())
-            using (FileStream file = filename.OpenRead())
-                file.CopyTo(body);
-            return Receive(request, false);
+            return Receive(request, false, () =>
+            {
+                using (Stream body = request.GetRequestStream())
+                using (FileStream file = filename.OpenRead())
+                    file.CopyTo(body);
+            });
         }
 
         private IHttpResponse Send(string uri, string method, string parameters, NameValueCollection extraHeaders, int timeout)
         {
             HttpWebRequest request = Create(uri, method, extraHeaders, timeout);
-            if (parameters != null)
+            return Receive(request, true, () =>
             {
+                if (parameters == null)
+                    return;
                 byte[] body = Encoding.UTF8.GetBytes(parameters);
                 request.ContentType = "application/x-www-form-urlencoded";
                 request.ContentLength = body.Length;
                 using (Stream stream = request.GetRequestStream())
                     stream.Write(body, 0, body.Length);
-            }
-            return Receive(request, true);
+            });
         }
 
         private HttpWebRequest Create(string uri, string method, NameValueCollection extraHeaders, int timeout)
@@ -92,13 +96,15 @@ namespace Mivolin.Common.Network
         }
 
         /// <summary>
-        /// With onlyOK, a success status other than 200 (such as 202 Accepted) is an error too.
+        /// Writes the body, then reads the reply. With onlyOK, a success status other than 200
+        /// (such as 202 Accepted) is an error too.
         /// </summary>
-        private static IHttpResponse Receive(HttpWebRequest request, bool onlyOK)
+        private static IHttpResponse Receive(HttpWebRequest request, bool onlyOK, Action writeBody)
         {
             IHttpResponse received;
             try
             {
+                writeBody();
                 using (var response = (HttpWebResponse)request.GetResponse())
                 using (var reader = new StreamReader(response.GetResponseStream()))
                     received = new HttpResponse(response.StatusCode, reader.ReadToEnd());
