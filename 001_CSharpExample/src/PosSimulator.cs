@@ -64,7 +64,7 @@ namespace CSharpExample
     /// <summary>
     /// Static handlers only show message boxes and touch no form state.
     /// </summary>
-    private static void TransactionCompleted(Transaction transaction)
+    internal static void TransactionCompleted(Transaction transaction)
     {
       MessageBox.Show(
         string.Format(
@@ -75,12 +75,12 @@ namespace CSharpExample
       );
     }
 
-    private static void ErrorOccured(Error error)
+    internal static void ErrorOccured(Error error)
     {
       MessageBox.Show(String.Format("ERROR: {0} {1}Transaction Started: {2}", error.ErrorMessage, Environment.NewLine, error.TransactionStarted));
     }
 
-    private static void ReceiptReturned(Receipt receipt)
+    internal static void ReceiptReturned(Receipt receipt)
     {
       MessageBox.Show(receipt.Text);
     }
