@@ -93,12 +93,46 @@ namespace Mivolin.Integ
 				Castle.MicroKernel.Registration.Component.For(typeof(ICOMCaller)).
 					ImplementedBy(typeof(COMCaller)));
 
+			windsorContainer.Register(
+				Castle.MicroKernel.Registration.Component.For(typeof(IPairingRequestManager)).
+					ImplementedBy(typeof(PairingRequestManager)));
+
+			windsorContainer.Register(
+				Castle.MicroKernel.Registration.Component.For(typeof(ITerminalInfomationRequestManager)).
+					ImplementedBy(typeof(TerminalInformationRequestManager)));
+
+			windsorContainer.Register(
+				Castle.MicroKernel.Registration.Component.For(typeof(IFileWatcherManager)).
+					ImplementedBy(typeof(FileWatcherManager)));
+
+			windsorContainer.Register(
+				Castle.MicroKernel.Registration.Component.For(typeof(ILogUploader)).
+					ImplementedBy(typeof(LogUploader)));
+
+			windsorContainer.Register(
+				Castle.MicroKernel.Registration.Component.For(typeof(IFileZipper)).
+					ImplementedBy(typeof(FileZipper)));
+
+			windsorContainer.Register(
+				Castle.MicroKernel.Registration.Component.For(typeof(ILogProvider)).
+					ImplementedBy(typeof(LogProvider)));
+
+			windsorContainer.Register(
+				Castle.MicroKernel.Registration.Component.For(typeof(IUserPermissions)).
+					ImplementedBy(typeof(UserPermissions)));
+
+			windsorContainer.Register(
+				Castle.MicroKernel.Registration.Component.For(typeof(IProcessStarter)).
+					ImplementedBy(typeof(ProcessStarter)));
+
 			// Presenters are transient, so each resolve creates a new one. They are registered by
 			// name.
 			windsorContainer.Register(Castle.MicroKernel.Registration.Component.For(typeof(Presenters.MainPresenter)).Named("MainPresenter").LifestyleTransient());
 			windsorContainer.Register(Castle.MicroKernel.Registration.Component.For(typeof(Presenters.ReportingPresenter)).Named("ReportingPresenter").LifestyleTransient());
 			windsorContainer.Register(Castle.MicroKernel.Registration.Component.For(typeof(Presenters.SettlementPresenter)).Named("SettlementPresenter").LifestyleTransient());
 			windsorContainer.Register(Castle.MicroKernel.Registration.Component.For(typeof(Presenters.CompletionPresenter)).Named("CompletionPresenter").LifestyleTransient());
+			windsorContainer.Register(Castle.MicroKernel.Registration.Component.For(typeof(Presenters.IPreferencesPresenter)).ImplementedBy(typeof(Presenters.PreferencesPresenter)).Named("PreferencesPresenter").LifestyleTransient());
+			windsorContainer.Register(Castle.MicroKernel.Registration.Component.For(typeof(Presenters.IPairingPresenter)).ImplementedBy(typeof(Presenters.PairingPresenter)).Named("PairingPresenter").LifestyleTransient());
 
 			return windsorContainer;
 		}

@@ -21,6 +21,8 @@ namespace Mivolin.Integ.Presenters
         /// Uploading runs through ILogUploader; the view reports progress with ShowUploadingLogs.
         /// </summary>
         void UploadLogsClicked();
+        void WarnToPairTerminalAgainMID();
+        void WarnToPairTerminalAgainTID();
 
         #endregion
     }
