@@ -8,8 +8,8 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// A POS over TerminalAdapterHeadless: it records the events and answers each question with
-    /// the answer it was given.
+    /// A POS over TerminalAdapterHeadless: it records the events and answers each question (asked
+    /// again on every update until answered) once, with the answer it was given.
     /// </summary>
     class Headless
     {
@@ -27,8 +27,9 @@ namespace Tests
             Adapter.ReceiptReturned += receipt => Receipts.Add(receipt);
             Adapter.QuestionAsked += question =>
             {
+                bool repeated = Questions.Exists(asked => asked.Text == question.Text);
                 Questions.Add(question);
-                if (answer != null && answer(question) != null)
+                if (!repeated && answer != null && answer(question) != null)
                     ThreadPool.QueueUserWorkItem(state => Adapter.AnswerQuestion(answer(question)));
             };
             Adapter.TransactionCompleted += transaction => { Completed = transaction; _ended.Set(); };

@@ -33,8 +33,8 @@ namespace Tests
         public void TheSignatureQuestionsAnswerDecidesTheResult(string answer, string result)
         {
             var pos = new Headless(question => answer).Run(adapter => adapter.PurchaseMidTid("200", "201", 10008, 0));
-            Assert.Equal("Signature OK?", pos.Questions.Single().Text);
-            Assert.Equal(new[] { "YES", "NO" }, pos.Questions.Single().GetAnswers());
+            Assert.Equal("Signature OK?", pos.Questions.First().Text);
+            Assert.Equal(new[] { "YES", "NO" }, pos.Questions.First().GetAnswers());
             Assert.True(pos.Receipts.First().SignatureRequired);
             Assert.Equal(result, pos.Completed.Result);
         }
