@@ -33,7 +33,7 @@ namespace Tests
             }) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
-            ready.WaitOne();
+            Assert.True(ready.WaitOne(30000), "the UI thread did not start");
             return host;
         }
 
@@ -60,7 +60,7 @@ namespace Tests
 
         public static T OnUIThread<T>(Func<T> call)
         {
-            return (T)Host.Invoke(call);
+            return (T)OnThread(Host, call);
         }
 
         private static readonly HashSet<Form> Seen = new HashSet<Form>();
@@ -71,7 +71,8 @@ namespace Tests
         public static Form WaitForDialog()
         {
             Form form = null;
-            WaitUntil(() => (form = Application.OpenForms.OfType<TerminalAdapterMainForm>().FirstOrDefault(f => f.IsHandleCreated && !Seen.Contains(f))) != null);
+            Func<Form> shown = () => Application.OpenForms.OfType<TerminalAdapterMainForm>().FirstOrDefault(f => f.IsHandleCreated && !Seen.Contains(f));
+            WaitUntil(() => (form = (Form)OnThread(Host, shown)) != null);
             Seen.Add(form);
             return form;
         }
@@ -81,8 +82,18 @@ namespace Tests
         /// </summary>
         public static void WaitFor(Form form, Func<Form, bool> condition, Action<Form> action)
         {
-            WaitUntil(() => (bool)form.Invoke(condition, form));
-            form.Invoke(action, form);
+            WaitUntil(() => (bool)OnThread(form, condition, form));
+            OnThread(form, action, form);
+        }
+
+        /// <summary>
+        /// Control.Invoke that fails the test instead of waiting for ever.
+        /// </summary>
+        private static object OnThread(Control control, Delegate call, params object[] arguments)
+        {
+            IAsyncResult invoked = control.BeginInvoke(call, arguments);
+            Assert.True(invoked.AsyncWaitHandle.WaitOne(30000), "the UI thread did not answer");
+            return control.EndInvoke(invoked);
         }
 
         public static void Click(Form form, string buttonName)

@@ -63,13 +63,13 @@ namespace Mivolin.Integ.UI
             this._pnlQuestion.Controls.Add(this._lblQuestion);
             this._pnlQuestion.Location = new System.Drawing.Point(12, 88);
             this._pnlQuestion.Name = "_pnlQuestion";
-            this._pnlQuestion.Size = new System.Drawing.Size(360, 80);
+            this._pnlQuestion.Size = new System.Drawing.Size(360, 92);
             this._pnlQuestion.TabIndex = 2;
             this._pnlQuestion.Visible = false;
             // 
             // _pnlAnswers
             // 
-            this._pnlAnswers.Location = new System.Drawing.Point(0, 40);
+            this._pnlAnswers.Location = new System.Drawing.Point(0, 54);
             this._pnlAnswers.Name = "_pnlAnswers";
             this._pnlAnswers.Size = new System.Drawing.Size(360, 36);
             this._pnlAnswers.TabIndex = 1;
@@ -79,13 +79,13 @@ namespace Mivolin.Integ.UI
             this._lblQuestion.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this._lblQuestion.Location = new System.Drawing.Point(0, 0);
             this._lblQuestion.Name = "_lblQuestion";
-            this._lblQuestion.Size = new System.Drawing.Size(360, 38);
+            this._lblQuestion.Size = new System.Drawing.Size(360, 52);
             this._lblQuestion.TabIndex = 0;
             // 
             // _lblPreviousMessages
             // 
             this._lblPreviousMessages.AutoSize = true;
-            this._lblPreviousMessages.Location = new System.Drawing.Point(12, 174);
+            this._lblPreviousMessages.Location = new System.Drawing.Point(12, 186);
             this._lblPreviousMessages.Name = "_lblPreviousMessages";
             this._lblPreviousMessages.Size = new System.Drawing.Size(101, 13);
             this._lblPreviousMessages.TabIndex = 3;
@@ -93,7 +93,7 @@ namespace Mivolin.Integ.UI
             // 
             // _txtPreviousMessages
             // 
-            this._txtPreviousMessages.Location = new System.Drawing.Point(12, 190);
+            this._txtPreviousMessages.Location = new System.Drawing.Point(12, 202);
             this._txtPreviousMessages.Multiline = true;
             this._txtPreviousMessages.Name = "_txtPreviousMessages";
             this._txtPreviousMessages.ReadOnly = true;
@@ -105,7 +105,7 @@ namespace Mivolin.Integ.UI
             // _btnCancel
             // 
             this._btnCancel.Enabled = false;
-            this._btnCancel.Location = new System.Drawing.Point(297, 310);
+            this._btnCancel.Location = new System.Drawing.Point(297, 322);
             this._btnCancel.Name = "_btnCancel";
             this._btnCancel.Size = new System.Drawing.Size(75, 23);
             this._btnCancel.TabIndex = 5;
@@ -121,7 +121,7 @@ namespace Mivolin.Integ.UI
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(384, 352);
+            this.ClientSize = new System.Drawing.Size(384, 364);
             this.ControlBox = false;
             this.Controls.Add(this._btnCancel);
             this.Controls.Add(this._txtPreviousMessages);
