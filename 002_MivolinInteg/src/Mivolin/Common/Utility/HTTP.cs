@@ -5,9 +5,7 @@ namespace Mivolin.Common.Utility
 	/// </summary>
 	public static class HTTP
 	{
-		public const string GET = "GET";
 		public const string POST = "POST";
-		public const string PUT = "PUT";
 		public const string DELETE = "DELETE";
 	}
 }

@@ -6,7 +6,6 @@ namespace Mivolin.Common.Utility
 	public interface IProcessStarter
 	{
 		void StartProcess(string filePath);
-		int StartProcessWait(string filePath, string arguments);
 	}
 
 	/// <summary>
