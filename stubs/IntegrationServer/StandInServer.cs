@@ -125,6 +125,9 @@ namespace IntegrationServerStandIn
                 return special;
             if (!KeyValid(terminal, fields["key"]))
                 return 403;
+            // The terminal takes its time over each step of a transaction.
+            if ((resource == "transactions" || resource == "easyclaim") && method == "GET")
+                Thread.Sleep(_pollDelay);
 
             lock (_lock)
             {
@@ -205,9 +208,6 @@ namespace IntegrationServerStandIn
                 return found.Cancel() ? 200 : 409;
             if (rest.Length == 1 && method == "GET")
             {
-                Monitor.Exit(_lock);
-                try { Thread.Sleep(_pollDelay); }
-                finally { Monitor.Enter(_lock); }
                 if (found.Advance())
                     Completed(found);
                 body = found.ToXml();
