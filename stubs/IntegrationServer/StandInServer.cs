@@ -58,7 +58,7 @@ namespace IntegrationServerStandIn
             if (_listener.Prefixes.Contains("http://localhost:80/"))
                 return;
             try { _uploadListener.Start(); }
-            catch (HttpListenerException) { return; }
+            catch (Exception e) when (e is HttpListenerException || e is System.Net.Sockets.SocketException) { return; }
             new Thread(() => Listen(_uploadListener)) { IsBackground = true }.Start();
         }
 
