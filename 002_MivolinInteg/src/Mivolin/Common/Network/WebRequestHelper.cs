@@ -19,12 +19,10 @@ namespace Mivolin.Common.Network
         private const int TIMEOUT = 30000;
         private const int LONG_TIMEOUT = 120000;
 
-        private readonly IMivolinConfigurationProvider _config;
         private readonly IRequestFactory _requestFactory;
 
         public WebRequestHelper(IMivolinConfigurationProvider config, IRequestFactory requestFactory)
         {
-            _config = config;
             _requestFactory = requestFactory;
         }
 
