@@ -72,6 +72,8 @@ namespace Tests
             string key = _registry.GetRegistryValue(RegistryKeys.TERMINAL_KEY);
             Assert.NotEqual(IntegrationServerStandIn.StandInServer.TEST_KEY, key);
             Assert.Equal("Pairing key set", _view.KeyStatus);
+            using (var log = new StreamReader(new FileStream(new LogProvider().LogFileLocation(), FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                Assert.DoesNotContain(key, log.ReadToEnd());
 
             PairingView verified = Pairing(presenter => presenter.StartVerificationProcess(), view => view.Verified != null);
             Assert.Equal("Terminal 520 (Front Counter)|500|520", verified.Verified);

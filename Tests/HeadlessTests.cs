@@ -68,13 +68,13 @@ namespace Tests
         [Fact]
         public void ASecondTransactionWhileOneRunsIsRefused()
         {
-            var pos = new Headless();
-            pos.Run(adapter =>
-            {
-                bool started = adapter.Purchase(2500, 0);
-                Assert.False(adapter.Refund(100));
-                return started;
-            });
+            var pos = new Headless(question => "YES");
+            bool started = pos.Adapter.Purchase(10008, 0);
+            Assert.False(pos.Adapter.Refund(100));
+            Assert.False(pos.Adapter.IssueGiftCard(100));
+            Assert.False(pos.Adapter.Refund(100));
+            Dialogs.WaitUntil(() => pos.Completed != null);
+            Assert.True(started);
             Assert.Equal("APPROVED", pos.Completed.Result);
         }
 

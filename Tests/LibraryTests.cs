@@ -3,6 +3,8 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using Castle.MicroKernel.Registration;
+using Castle.Windsor;
 using Mivolin.Common.Settings;
 using Mivolin.Common.Utility;
 using Mivolin.Integ;
@@ -34,6 +36,30 @@ namespace Tests
             Assert.False(adapter.IssueGiftCard(1000));
             Assert.Equal("Issue Gift Card is not implemented at the moment.", raised.ErrorMessage);
             Assert.False(raised.TransactionStarted);
+        }
+
+        [Fact]
+        public void ADialogThatFailsToOpenRaisesAnErrorAndFreesTheAdapter()
+        {
+            var container = new WindsorContainer();
+            new WindsorContainer().AddChildContainer(container);
+            container.Register(Component.For<ITerminalAdapterFormCreator>().UsingFactoryMethod<ITerminalAdapterFormCreator>(() => throw new InvalidOperationException("No display")));
+            IoC.Initialise(container);
+            try
+            {
+                var adapter = new TerminalAdapter(Pos);
+                var raised = new System.Collections.Generic.List<Error>();
+                adapter.ErrorOccured += error => raised.Add(error);
+                Assert.True(Dialogs.OnUIThread(() => adapter.Purchase(1000, 0)));
+                Dialogs.WaitUntil(() => raised.Count == 1);
+                Assert.StartsWith("The Mivolin Terminal Adapter encounted an unexpected error.", raised[0].ErrorMessage);
+                Assert.True(Dialogs.OnUIThread(() => adapter.Purchase(1000, 0)));
+                Dialogs.WaitUntil(() => raised.Count == 2);
+            }
+            finally
+            {
+                IoC.Initialise(null);
+            }
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Net;
 using System.Xml;
 using Mivolin.Common.Utility;
@@ -7,6 +8,7 @@ using Mivolin.Integ.Domain;
 using Mivolin.Integ.Domain.RequestManagers;
 using Mivolin.Integ.Domain.RequestManagers.Requests;
 using Mivolin.Integ.Presenters;
+using Mivolin.Integ.Presenters.SubPresenters;
 using Xunit;
 
 namespace Tests
@@ -63,6 +65,18 @@ namespace Tests
         }
 
         [Fact]
+        public void AFailedCancelOrAnswerIsNotedAndPollingResumes()
+        {
+            var view = new RecordingView();
+            var presenter = new MainPresenter(view, null, null, null, null, null, null) { UpdatesOff = true };
+            presenter.CancelCompleted(null, new RunWorkerCompletedEventArgs(null, new WebException("Connection reset"), false));
+            Assert.Equal(new[] { "Could not cancel the request - Connection reset" }, presenter.Transaction.Messages.ConvertAll(m => m.Text));
+
+            new QuestionPresenter(null) { MainPresenter = presenter }.AnswerQuestionCompleted(null, new RunWorkerCompletedEventArgs(null, new WebException("Connection reset"), false));
+            Assert.Equal("Error: Sending answer failed, received error \"Connection reset\"", view.Status);
+        }
+
+        [Fact]
         public void APurchaseSendsItsAmountAndCashoutARefundOnlyItsAmount()
         {
             var purchase = new StandardTransactionRequest(StartRequestType.Purchase, 10008, 500, null);
@@ -80,7 +94,7 @@ namespace Tests
             var xml = new XmlDocument();
             xml.LoadXml("<transaction id=\"7\" status=\"COMPLETE\"><messages><message text=\"Present card\"/><message text=\"APPROVED\"/></messages>" +
                         "<question text=\"Signature OK?\"><option value=\"YES\"/><option value=\"NO\"/></question>" +
-                        "<receipts><receipt signature-required=\"true\">SIGN</receipt><receipt signature-required=\"false\">DONE</receipt></receipts>" +
+                        "<receipts><receipt signature-required=\"true\">SIGN</receipt><receipt>PLAIN</receipt><receipt signature-required=\"false\">DONE</receipt></receipts>" +
                         "<result>APPROVED</result><card><type>VISA</type></card><tip-amount>abc</tip-amount><extra-data><a>1</a></extra-data></transaction>");
             Transaction transaction = TransactionTransformer.TransformXmlToTransaction(xml);
             Assert.True(transaction.Completed);
@@ -89,6 +103,7 @@ namespace Tests
             Assert.Equal("YES,NO", transaction.Question.GetAnswersCommaDelimited());
             Assert.Equal("APPROVED", transaction.CurrentMessage);
             Assert.True(transaction.Receipts[0].SignatureRequired);
+            Assert.False(transaction.Receipts[1].SignatureRequired);
             Assert.Equal("DONE", transaction.NewestReceipt.Text);
             Assert.False(transaction.NewestReceipt.SignatureRequired);
             Assert.Equal("VISA", transaction.CardType);

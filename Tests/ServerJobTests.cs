@@ -110,6 +110,7 @@ namespace Tests
             string url = StandIn.BaseUrl + "/terminals/300/300/?key=mivolin123";
             var downloader = new XmlDownloader();
             Assert.Equal("Terminal 300 (not paired)", downloader.DownloadFileForSingleNode(url, "//name/text()"));
+            Assert.Null(downloader.DownloadFileForSingleNode(url, "//merchant/text()"));
             Assert.Equal(new[] { "Terminal 300 (not paired)" }, downloader.DownloadFileForNodeList(url, "//name/text()").ToArray());
         }
 

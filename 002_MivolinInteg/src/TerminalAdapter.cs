@@ -81,6 +81,13 @@ namespace Mivolin.Integ
                                  };
 			worker.WorkerReportsProgress = true;
 			worker.ProgressChanged += TransactionProgressed;
+			// A failure on the worker (resolving the form creator, or the dialog itself) ends the
+			// transaction with an error, which also frees the adapter for the next one.
+			worker.RunWorkerCompleted += (sender, e) =>
+			                             {
+			                                 if (e.Error != null)
+			                                     RaiseErrorOccurred(new Error(string.Format("The Mivolin Terminal Adapter encounted an unexpected error. Please inform Mivolin Immediately. ({0})", e.Error.Message)));
+			                             };
 			// The request is wrapped in an object array and unwrapped again in DoWork.
 			worker.RunWorkerAsync(param);
 		}

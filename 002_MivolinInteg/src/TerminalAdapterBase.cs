@@ -175,9 +175,11 @@ namespace Mivolin.Integ
 
 		private bool InitiateIssueGiftCard()
 		{
-			// The error is raised through the subclass, which also clears the in-progress flag, so
-			// a pending transaction can be blocked from starting only by an actual transaction.
+			// The error is raised through the subclass, which clears the in-progress flag; the flag
+			// is put back, because a transaction that is running goes on.
+			bool transactionInProgress = _transactionInProgress;
 			RaiseErrorOccurred(new Error("Issue Gift Card is not implemented at the moment.", false));
+			_transactionInProgress = transactionInProgress;
 			return false;
 		}
 

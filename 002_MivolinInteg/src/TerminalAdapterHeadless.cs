@@ -146,9 +146,9 @@ namespace Mivolin.Integ
         /// <returns>	Whether or not the transaction was initiated successfully. </returns>
         protected override bool InitiateTransaction(TransactionRequest transactionRequest)
 		{
-            // A presenter is resolved even when the request is then refused, replacing any
-            // injected presenter.
-            InitialisePresenter();
+            // Only the container is built here: a refused request leaves the running transaction's
+            // presenter in place.
+            InitialiseContainer();
 		    bool initiated = false;
             if (!_transactionInProgress)
             {

@@ -53,9 +53,10 @@ namespace Mivolin.Integ.Domain
                 Receipt receipt = new Receipt();
                 receipt.Text = node.InnerText;
 
-                // A receipt without a signature-required attribute throws NullReferenceException.
-                // The comparison is against "true", so any other value means false.
-                receipt.SignatureRequired = node.Attributes["signature-required"].Value == Boolean.TrueString.ToLower();
+                // The comparison is against "true", so any other value, or no signature-required
+                // attribute, means false.
+                XmlAttribute signatureRequired = node.Attributes["signature-required"];
+                receipt.SignatureRequired = signatureRequired != null && signatureRequired.Value == Boolean.TrueString.ToLower();
                 receipts.Add(receipt);
             }
             return receipts;

@@ -283,8 +283,13 @@ namespace Mivolin.Integ.Presenters
 
         public void CancelCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // With no result, CancelFinished is not reached, so the view is not told and updates
-            // stay stopped.
+            // A worker exception is a failed cancel, so polling restarts. With no result,
+            // CancelFinished is not reached, so the view is not told and updates stay stopped.
+            if (e.Error != null)
+            {
+                CancelReceievedServerError(e.Error.Message);
+                return;
+            }
             if (e.Result == null)
                 return;
             Response response = (Response)e.Result;

@@ -92,10 +92,8 @@ namespace Mivolin.Integ.Domain.RequestManagers
 
         public override void LogCompleted(Response response, bool cancelled)
         {
-            PairingResponse pairingResponse = (PairingResponse)response;
-
-            // The pairing key is written to the log in plain form.
-            _logger.InfoFormat("Pairing Received (200) - Key: {0}", pairingResponse.Key);
+            // The pairing key is secret, so it is not written to the log.
+            _logger.Info("Pairing Received (200)");
         }
         #endregion
     }

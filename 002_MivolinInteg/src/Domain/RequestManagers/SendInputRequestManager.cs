@@ -38,9 +38,8 @@ namespace Mivolin.Integ.Domain.RequestManagers
 
             string requestUrl = string.Format("{0}{1}/{2}/input", _config.FullMivolinIntegrationServerUrl, transactionType, sendInputRequest.Transaction.ID);
 
-            // The input value goes into the form body without encoding, so the characters '&' and
-            // '=' in it would change the parameters.
-            string requestParameters = string.Format("key={0}&input={1}", _config.TerminalKey, sendInputRequest.InputValue);
+            // The input value is encoded, so characters such as '&' and '=' in it stay part of it.
+            string requestParameters = string.Format("key={0}&input={1}", _config.TerminalKey, System.Uri.EscapeDataString(sendInputRequest.InputValue));
 
             try
             {

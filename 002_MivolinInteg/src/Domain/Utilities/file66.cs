@@ -45,12 +45,17 @@ namespace Mivolin.Integ.Domain.Utilities
             {
                 FileInfo fileInfo = ZipLogs();
 
-                // The zip's file name becomes the last segment of the upload URL.
-                IHttpResponse httpResponse = _webRequestHelper.PutFileWebRequest(MIVOLIN_WEBDAV_SERVER + fileInfo.Name, fileInfo);
-
-                // The zip is deleted whatever status comes back, but it is left on disk if the PUT
-                // throws.
-                fileInfo.Delete();
+                // The zip's file name becomes the last segment of the upload URL. The zip is
+                // deleted whatever status comes back, and when the PUT throws.
+                IHttpResponse httpResponse;
+                try
+                {
+                    httpResponse = _webRequestHelper.PutFileWebRequest(MIVOLIN_WEBDAV_SERVER + fileInfo.Name, fileInfo);
+                }
+                finally
+                {
+                    fileInfo.Delete();
+                }
 
                 // Only 201 Created counts as success. Any other status is reported as a problem.
                 if (httpResponse.StatusCode == HttpStatusCode.Created)
@@ -79,13 +84,12 @@ namespace Mivolin.Integ.Domain.Utilities
             string zippedFileName;
             
             // The file is named after the merchant and terminal IDs only when both are set, and
-            // after the default POS name otherwise. The hh pattern is a 12-hour clock, so times
-            // such as 1 am and 1 pm give the same name. For example, M1, T2 at 14:05:09 on 3 March
-            // 2024 gives M1-T2-03-03-2024_02-05-09.zip.
+            // after the default POS name otherwise. The time is on a 24-hour clock. For example,
+            // M1, T2 at 14:05:09 on 3 March 2024 gives M1-T2-03-03-2024_14-05-09.zip.
             if(!string.IsNullOrEmpty(_config.MerchantID) && !string.IsNullOrEmpty(_config.TerminalID))
-                zippedFileName = string.Format("{0}-{1}-{2:dd-MM-yyyy_hh-mm-ss}.zip", _config.MerchantID, _config.TerminalID, DateTime.Now);
+                zippedFileName = string.Format("{0}-{1}-{2:dd-MM-yyyy_HH-mm-ss}.zip", _config.MerchantID, _config.TerminalID, DateTime.Now);
             else
-                zippedFileName = string.Format("{0}-{1:dd-MM-yyyy_hh-mm-ss}.zip", Mivolin.Common.Utility.CompactFramework.Hacks.Env.DefaultPOSName, DateTime.Now);
+                zippedFileName = string.Format("{0}-{1:dd-MM-yyyy_HH-mm-ss}.zip", Mivolin.Common.Utility.CompactFramework.Hacks.Env.DefaultPOSName, DateTime.Now);
 
             string zippedFileDir = di.FullName + Mivolin.Common.IO.Dir.Sep + zippedFileName;
 

@@ -133,11 +133,16 @@ namespace Mivolin.Integ.Presenters.SubPresenters
         }
 
         /// <summary>
-        /// A null result returns without restarting updates. Worker exceptions (e.Error) are not
-        /// examined here, and in that case reading e.Result throws.
+        /// A worker exception is a failed send, so updates restart. A null result returns without
+        /// restarting updates.
         /// </summary>
         public void AnswerQuestionCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                SendInputReceievedServerError(e.Error.Message);
+                return;
+            }
             if (e.Result == null) 
                 return;
             Response response = (Response)e.Result;

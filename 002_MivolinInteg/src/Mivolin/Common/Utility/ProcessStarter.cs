@@ -59,18 +59,19 @@ namespace Mivolin.Common.Utility
         /// <returns></returns>
         public int StartProcessWait(string filePath, string arguments)
         {
-            var process = new System.Diagnostics.Process();
+            using (var process = new System.Diagnostics.Process())
+            {
+                process.StartInfo.FileName = filePath;
+                process.StartInfo.Arguments = arguments;
 
-            process.StartInfo.FileName = filePath;
-            process.StartInfo.Arguments = arguments;
+                // In .NET Framework UseShellExecute defaults to true, which is why a document path
+                // opens in its registered application.
+                process.Start();
+                process.WaitForExit();
 
-            // In .NET Framework UseShellExecute defaults to true, which is why a document path
-            // opens in its registered application.
-            process.Start();
-            process.WaitForExit();
-
-            // Blocks the calling thread until the process ends.
-            return process.ExitCode;
+                // Blocks the calling thread until the process ends.
+                return process.ExitCode;
+            }
         }
     }
 }

@@ -181,7 +181,15 @@ namespace Mivolin.Common.Utility {
 			// Check and empty, if so, attempt to fix the empty regValue.
 			if (string.IsNullOrEmpty(regValue)) {
 				//No registry key, hence set a default value, not going to check the type coz chances are that if the key is empty, it means it doesn't exist.
-				SetRegistryValue(key, valueName, defaultValue);
+				// Without the rights to write it (LOCAL_MACHINE for a user who is not an
+				// administrator), the default is still returned.
+				try {
+					SetRegistryValue(key, valueName, defaultValue);
+				}
+				catch (UnauthorizedAccessException) {
+				}
+				catch (System.Security.SecurityException) {
+				}
 				regValue = defaultValue;
 			}
 			return regValue;
@@ -210,6 +218,7 @@ namespace Mivolin.Common.Utility {
 						values.Add(name, GetRegistryValue(key, name));
 
 				}
+				regKey.Close();
 			}
 			return values;
 		}

@@ -37,11 +37,10 @@ namespace Mivolin.Common.XML
             var xmlLoader = _fileDownloader.DownloadXMLDocument(xmlFileToDownlaod);
 
 
-            // SelectSingleNode returns null when nothing matches, which makes the next line throw
-            // NullReferenceException.
+            // SelectSingleNode returns null when nothing matches, and so does this.
             XmlNode xmlNode = xmlLoader.SelectSingleNode(xpath);
 
-            return xmlNode.Value;
+            return xmlNode == null ? null : xmlNode.Value;
         }
     }
 }
