@@ -97,14 +97,14 @@ namespace CSharpExample
 
     private void _btnHeadless_Click(object sender, EventArgs e)
     {
-      HeadlessSimulator headless = new HeadlessSimulator();
-      headless.ShowDialog();
+      using (HeadlessSimulator headless = new HeadlessSimulator())
+        headless.ShowDialog();
     }
 
     private void _btnReportGenerator_Click(object sender, EventArgs e)
     {
-      ReportSimulator reportSimulator = new ReportSimulator();
-      reportSimulator.ShowDialog();
+      using (ReportSimulator reportSimulator = new ReportSimulator())
+        reportSimulator.ShowDialog();
     }
 
     private void _btnManuallySettle_Click(object sender, EventArgs e)
@@ -117,19 +117,19 @@ namespace CSharpExample
 
     private void _btnTipCompletion_Click(object sender, EventArgs e)
     {
-      TippingSimulator tippingSimulator = new TippingSimulator();
-      tippingSimulator.ShowDialog();
+      using (TippingSimulator tippingSimulator = new TippingSimulator())
+        tippingSimulator.ShowDialog();
     }
     private void _btnEasyCare_Click(object sender, EventArgs e)
     {
-      MedicareEasyclaimSimulator medicareEasyclaimSimulator = new MedicareEasyclaimSimulator();
-      medicareEasyclaimSimulator.ShowDialog();
+      using (MedicareEasyclaimSimulator medicareEasyclaimSimulator = new MedicareEasyclaimSimulator())
+        medicareEasyclaimSimulator.ShowDialog();
     }
 
     private void _btnTabSimulator_Click(object sender, EventArgs e)
     {
-      TabSimulator tabSimulator = new TabSimulator();
-      tabSimulator.ShowDialog();
+      using (TabSimulator tabSimulator = new TabSimulator())
+        tabSimulator.ShowDialog();
     }
   }
 }
