@@ -87,8 +87,8 @@ namespace Interface.FW.Presenter
                 _fileWriter.DeletePreviousFilesWithSameTransactionID(Request.TransactionID);
                 requestFilePath = _fileWriter.ModifyFileExtension(requestFilePath, FileNames.REQUEST_IN_PROGRESS);
                 _lockedFileStream = _fileManager.LockFile(requestFilePath);
-                // Only RequestException is caught below. Any other exception leaves this method
-                // without renaming the file.
+                // A RequestException renames the file as it asks; any other exception unlocks it
+                // and marks it as error.
                 Request = _requestFileParser.ParseRequest(requestFilePath);
                 _ttaManager.SendRequest(_request);
                 //Block the file watcher from completing until a write Complete event is 
@@ -103,6 +103,10 @@ namespace Interface.FW.Presenter
                 if (e.ErrorType == RequestError.Standard)
                     WriteErrorOccurred(new Mivolin.Integ.Domain.Error(e.Message, false));
                 FinishTransaction(requestFilePath, e.FileExtension);
+            }
+            catch (System.Exception)
+            {
+                FinishTransaction(requestFilePath, FileNames.REQUEST_ERROR);
             }
         }
 
