@@ -10,11 +10,7 @@ using Mivolin.Integ.Domain.RequestManagers.Requests;
 
 namespace Mivolin.Integ
 {
-    /// <summary>
-    /// The parameter is a TerminalAdapterMainForm even though it is named error; handlers receive
-    /// the form, not an error object.
-    /// </summary>
-    public delegate void TransactionStartedEventHandler(TerminalAdapterMainForm error);
+    public delegate void TransactionStartedEventHandler(TerminalAdapterMainForm form);
     public delegate void TransactionCompletedEventHandler(Transaction transaction);
     public delegate void ReceiptReturnedEventHandler(Receipt receipt);
     public delegate void QuestionAskedEventHandler(Question question);

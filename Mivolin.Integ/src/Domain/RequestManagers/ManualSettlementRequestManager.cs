@@ -27,7 +27,7 @@ namespace Mivolin.Integ.Domain.RequestManagers
             get { return MivolinRequestType.ManualSettlement; }
         }
 
-        public override Response ProcessRequest(Request reportRequest)
+        public override Response ProcessRequest(Request settlementRequest)
         {
             LogManualSettlementRequest();
 
@@ -36,10 +36,10 @@ namespace Mivolin.Integ.Domain.RequestManagers
             string terminalID = _config.TerminalID;
 
             // If merchant id or terminal id are overridden - they should be.
-            if (reportRequest.MerchantInformationSupplied)
+            if (settlementRequest.MerchantInformationSupplied)
             {
-                merchantID = reportRequest.MerchantID;
-                terminalID = reportRequest.TerminalID;
+                merchantID = settlementRequest.MerchantID;
+                terminalID = settlementRequest.TerminalID;
             }
 
             string pathUrl = string.Format("{0}/{1}/{2}/", _config.IntegrationServerTerminalsURL, merchantID, terminalID);

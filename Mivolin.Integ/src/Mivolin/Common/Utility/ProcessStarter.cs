@@ -34,19 +34,19 @@ namespace Mivolin.Common.Utility
         /// <param name="filePath">Full path to the executable file</param>
         public void StartProcess(string filePath)
         {
-            var ps = new ProcessInfo();
-            var sa = new byte[128];
+            var processInfo = new ProcessInfo();
+            var startupInfo = new byte[128];
 
             // With a null image name, Windows takes the executable from the first token of
             // filePath, so the path may also carry arguments. The return value is not checked, so
             // a failed start goes unreported.
             CreateProcess(null, filePath, IntPtr.Zero, IntPtr.Zero,
-                          0, 0, IntPtr.Zero, IntPtr.Zero, sa, ps);
+                          0, 0, IntPtr.Zero, IntPtr.Zero, startupInfo, processInfo);
 
             // Closing both handles only releases this process's references. The started program
             // keeps running.
-            CloseHandle(ps.hProcess);
-            CloseHandle(ps.hThread);
+            CloseHandle(processInfo.hProcess);
+            CloseHandle(processInfo.hThread);
         }
 
         /// <summary>
