@@ -278,10 +278,9 @@ namespace Mivolin.Integ.Domain
                 // list order, so each later one sees the earlier insertions.
                 foreach (CustomMessage cm in CustomMessages)
                 {
-                    int insertPosition = 0;
                     // For example, if the anchor is found at index 2, the message is inserted at
                     // 3. An index past the end appends instead.
-                    insertPosition = FindIndexOfMessageWithGuid(cm.MessageGuidToComeAfter, allMessages) + 1;
+                    int insertPosition = FindIndexOfMessageWithGuid(cm.MessageGuidToComeAfter, allMessages) + 1;
                     allMessages = InsertOrAppendMessage(allMessages, cm, insertPosition);
                 }
                 return allMessages;

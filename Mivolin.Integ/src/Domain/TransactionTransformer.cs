@@ -46,8 +46,7 @@ namespace Mivolin.Integ.Domain
         private static List<Receipt> GetReceipts(XmlDocument doc)
         {
             List<Receipt> receipts = new List<Receipt>();
-            XmlDocument document = doc;
-            XmlNodeList nodeList = document.SelectNodes("//receipts/receipt");
+            XmlNodeList nodeList = doc.SelectNodes("//receipts/receipt");
             foreach (XmlNode node in nodeList)
             {
                 Receipt receipt = new Receipt();

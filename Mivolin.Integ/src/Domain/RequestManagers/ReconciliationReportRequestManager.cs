@@ -34,7 +34,7 @@ namespace Mivolin.Integ.Domain.RequestManagers
             // The cast throws InvalidCastException for any other request type.
             Requests.ReconciliationReportRequest reportRequest = (Requests.ReconciliationReportRequest)request;
 
-            LogReconciliationReportRequest(reportRequest); ;
+            LogReconciliationReportRequest(reportRequest);
 
             string merchantID = _config.MerchantID;
             string terminalID = _config.TerminalID;
