@@ -69,15 +69,13 @@ namespace Mivolin.Integ
 		/// <param name="payload"></param>
 		public ITransactionResult BulkBillClaim(string payload, bool rightsAssigned)
 		{
-			// The claim kind is passed as a string, so the spelling must match what the request
-			// type expects.
-			TransactionRequest transactionRequest = new EasyclaimTransactionRequest("bulkbill", payload, rightsAssigned, _posInformation);
+			TransactionRequest transactionRequest = new EasyclaimTransactionRequest(EasyclaimTransactionRequest.BULK_BILL, payload, rightsAssigned, _posInformation);
 			return ProcessEasyClaim(transactionRequest);
 		}
 
         public ITransactionResult BulkBillClaimMidTid(string merchantID, string terminalID, string payload, bool rightsAssigned)
         {
-            TransactionRequest transactionRequest = new EasyclaimTransactionRequest("bulkbill", merchantID, terminalID, payload, rightsAssigned, _posInformation);
+            TransactionRequest transactionRequest = new EasyclaimTransactionRequest(EasyclaimTransactionRequest.BULK_BILL, merchantID, terminalID, payload, rightsAssigned, _posInformation);
             return ProcessEasyClaim(transactionRequest);
         }
 
@@ -88,13 +86,13 @@ namespace Mivolin.Integ
 		public ITransactionResult FullyPaidClaim(string payload)
 		{
 			// Fully paid claims always pass false for rights assigned.
-			TransactionRequest transactionRequest = new EasyclaimTransactionRequest("fullypaid", payload, false, _posInformation);
+			TransactionRequest transactionRequest = new EasyclaimTransactionRequest(EasyclaimTransactionRequest.FULLY_PAID, payload, false, _posInformation);
 			return ProcessEasyClaim(transactionRequest);
 		}
 
         public ITransactionResult FullyPaidClaimMidTid(string merchantID, string terminalID, string payload)
         {
-            TransactionRequest transactionRequest = new EasyclaimTransactionRequest("fullypaid", merchantID, terminalID, payload, false, _posInformation);
+            TransactionRequest transactionRequest = new EasyclaimTransactionRequest(EasyclaimTransactionRequest.FULLY_PAID, merchantID, terminalID, payload, false, _posInformation);
             return ProcessEasyClaim(transactionRequest);
         }
 
@@ -105,14 +103,14 @@ namespace Mivolin.Integ
 		public ITransactionResult PartPaidClaim(string payload)
 		{
 			// Part paid claims always pass false for rights assigned.
-			TransactionRequest transactionRequest = new EasyclaimTransactionRequest("partpaid", payload, false, _posInformation);
+			TransactionRequest transactionRequest = new EasyclaimTransactionRequest(EasyclaimTransactionRequest.PART_PAID, payload, false, _posInformation);
 			return ProcessEasyClaim(transactionRequest);
 		}
 
 		[CoverageEx]
         public ITransactionResult PartPaidClaimMidTid(string merchantID, string terminalID, string payload)
         {
-            TransactionRequest transactionRequest = new EasyclaimTransactionRequest("partpaid", merchantID, terminalID, payload, false, _posInformation);
+            TransactionRequest transactionRequest = new EasyclaimTransactionRequest(EasyclaimTransactionRequest.PART_PAID, merchantID, terminalID, payload, false, _posInformation);
             return ProcessEasyClaim(transactionRequest);
         }
 

@@ -22,7 +22,7 @@ namespace Mivolin.Integ.Domain.Printing
         public void Print(Receipt receipt)
         {
             // Plain string compare, so it is case-sensitive: "pos" does not match.
-            if (_config.PrinterType == "POS")
+            if (_config.PrinterType == TransactionPrinter.LOCAL)
                 _comCaller.Call(@"MivolinTerminalCOMPrinter", "Print", receipt);
         }
     }

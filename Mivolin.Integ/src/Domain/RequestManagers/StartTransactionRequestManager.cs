@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Net;
 using System.Windows.Forms;
 
+using Mivolin.Integ.Domain.Printing;
 using Mivolin.Integ.Domain.Utilities;
 using Mivolin.Integ.Domain.RequestManagers.Requests;
 using Mivolin.Integ.Domain.RequestManagers.Responses;
@@ -84,7 +85,7 @@ namespace Mivolin.Integ.Domain.RequestManagers
         public bool IsPrintingOnTerminalSetInConfig()
         {
             // This is an exact, case-sensitive comparison with "TERMINAL".
-            return _config.PrinterType == "TERMINAL";
+            return _config.PrinterType == TransactionPrinter.TERMINAL;
         }
 
         /// <summary>

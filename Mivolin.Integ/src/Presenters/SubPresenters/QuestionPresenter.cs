@@ -94,7 +94,7 @@ namespace Mivolin.Integ.Presenters.SubPresenters
         public void AnswerQuestion(IMainPresenter presenter, String answer)
         {
             _presenter = presenter;
-            if (answer == "Stop" || answer == "Try Again")
+            if (answer == RetryQuestion.STOP || answer == RetryQuestion.TRY_AGAIN)
             {
                 _retryQuestion.CallDelegate(answer);
                 _retryQuestion = null;
