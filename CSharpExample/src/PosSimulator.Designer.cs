@@ -186,7 +186,7 @@ namespace CSharpExample
       this._btnEasyClaim.TabIndex = 14;
       this._btnEasyClaim.Text = "EasyClaim";
       this._btnEasyClaim.UseVisualStyleBackColor = true;
-      this._btnEasyClaim.Click += new System.EventHandler(this._btnEasyCare_Click);
+      this._btnEasyClaim.Click += new System.EventHandler(this._btnEasyClaim_Click);
       // 
       // _btnTabSimulator
       // 

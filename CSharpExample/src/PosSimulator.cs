@@ -29,7 +29,7 @@ namespace CSharpExample
     /// Lazily builds the one adapter for this form and hooks its three events once; repeated access
     /// returns the same instance, so handlers are never attached twice.
     /// </summary>
-    private TerminalAdapter adapter
+    private TerminalAdapter Adapter
     {
       get
       {
@@ -48,17 +48,17 @@ namespace CSharpExample
     {
       // Text is parsed as a double and then rounded to whole cents, so "100.6" becomes 101;
       // non-numeric or empty text throws FormatException before the adapter is called.
-      int cashAmount = Convert.ToInt32(double.Parse(_txtAmount.Text));
+      int amount = Convert.ToInt32(double.Parse(_txtAmount.Text));
       int cashoutAmount = Convert.ToInt32(double.Parse(_txtCashOut.Text));
 
-      adapter.Purchase(cashAmount, cashoutAmount);
+      Adapter.Purchase(amount, cashoutAmount);
     }
 
     private void _btnRefund_Click(object sender, EventArgs e)
     {
       // Refund uses only the amount; the cash-out box is ignored here.
-      int cashAmount = Convert.ToInt32(double.Parse(_txtAmount.Text));
-      adapter.Refund(cashAmount);
+      int amount = Convert.ToInt32(double.Parse(_txtAmount.Text));
+      Adapter.Refund(amount);
     }
 
     /// <summary>
@@ -90,9 +90,9 @@ namespace CSharpExample
     /// </summary>
     private void VersionNumber_Click(object sender, EventArgs e)
     {
-      MessageBox.Show("Version Number: " + adapter.VersionNumberMajor() + "." +
-                      adapter.VersionNumberMinor() + "." +
-                      adapter.VersionNumberPatch());
+      MessageBox.Show("Version Number: " + Adapter.VersionNumberMajor() + "." +
+                      Adapter.VersionNumberMinor() + "." +
+                      Adapter.VersionNumberPatch());
     }
 
     private void _btnHeadless_Click(object sender, EventArgs e)
@@ -120,7 +120,7 @@ namespace CSharpExample
       using (TippingSimulator tippingSimulator = new TippingSimulator())
         tippingSimulator.ShowDialog();
     }
-    private void _btnEasyCare_Click(object sender, EventArgs e)
+    private void _btnEasyClaim_Click(object sender, EventArgs e)
     {
       using (MedicareEasyclaimSimulator medicareEasyclaimSimulator = new MedicareEasyclaimSimulator())
         medicareEasyclaimSimulator.ShowDialog();
