@@ -11,7 +11,7 @@ namespace Interface.FW.Domain
     {
         public const string PURCHASE = "Purchase";
         public const string REFUND = "Refund";
-        private int _CashoutAmount;
+        private int _cashoutAmount;
         private string _merchantID;
         private int _purchaseAmount;
         private int _refundAmount;
@@ -40,8 +40,8 @@ namespace Interface.FW.Domain
 
         public int CashoutAmount
         {
-            get { return _CashoutAmount; }
-            set { _CashoutAmount = value; }
+            get { return _cashoutAmount; }
+            set { _cashoutAmount = value; }
         }
 
         public string MerchantID

@@ -63,10 +63,10 @@ namespace Interface.FW.Domain
         private void ValidateNumber(string number, string numberName)
         {
             int convertedNumber = ValidateNumberParses(number, numberName);
-            ValidateNumberAboveZero(convertedNumber, numberName);
+            ValidateNumberNotNegative(convertedNumber, numberName);
         }
 
-        private void ValidateNumberAboveZero(int number, string numberName)
+        private void ValidateNumberNotNegative(int number, string numberName)
         {
             // Only negative amounts are rejected, so zero passes.
             if (number < 0)
@@ -92,7 +92,7 @@ namespace Interface.FW.Domain
         private void ValidateRequestType(IniDocument document)
         {
             IniSection requestSection = GetRequestSectionCaseInsensitively(document.Sections);
-            var requestType = GetValue(requestSection, "RequestType");
+            var requestType = GetValue(requestSection, IniKeys.REQUEST_TYPE);
             if (requestType != null)
             {
                 if (requestType.ToLower() == Request.PURCHASE.ToLower() || requestType.ToLower() == Request.REFUND.ToLower())

@@ -32,10 +32,10 @@ namespace Interface.FW.Presenter
         private ManualResetEvent _transactionCompletedReset = new ManualResetEvent(false);
         private bool _watching;
 
-        public FolderWatcherPresenter(IFileWriter fileWriter, IRequestFileParser requestFile, ITTAManager ttaManager, IFileManager fileManager, IFolderWatcher folderWatcher)
+        public FolderWatcherPresenter(IFileWriter fileWriter, IRequestFileParser requestFileParser, ITTAManager ttaManager, IFileManager fileManager, IFolderWatcher folderWatcher)
         {
             _fileWriter = fileWriter;
-            _requestFileParser = requestFile;
+            _requestFileParser = requestFileParser;
             _ttaManager = ttaManager;
             _fileManager = fileManager;
             _folderWatcher = folderWatcher;
