@@ -1,4 +1,5 @@
 using System;
+using Interface.FW.Common;
 
 namespace Interface.FW.Domain
 {
@@ -7,12 +8,12 @@ namespace Interface.FW.Domain
         /// <summary>
         /// Standard errors also get an error event file. Other types only rename the request.
         /// </summary>
-        public RequestError _errorType = RequestError.Standard;
+        private RequestError _errorType = RequestError.Standard;
         private readonly string _message;
         /// <summary>
         /// Unless this is changed, a rejected request is still renamed .complete.
         /// </summary>
-        private string _fileExtension = "complete";
+        private string _fileExtension = FileNames.REQUEST_COMPLETE;
 
         public RequestException(string message)
         {
